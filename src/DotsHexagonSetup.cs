@@ -36,7 +36,7 @@ public class DotsHexagonSetup : MonoBehaviour
             cam.orthographicSize = 14f;
             cam.transform.position = cam.transform.position - new Vector3(1.25f, .75f, 0);
         }
-        else if (HorizontalSize == 6 && VerticalSize == 14)
+        else if (HorizontalSize == 5 && VerticalSize == 14)
         {
             cam.orthographicSize = 19.5f;
         } else if (HorizontalSize == 0 && VerticalSize == 0)

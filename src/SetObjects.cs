@@ -303,7 +303,7 @@ public class SetObjects : MonoBehaviour
 	
 	public void squareChoice4()
 	{
-		
+		StartCoroutine(SquareChoice(11, 5));
 	}
 	
 	IEnumerator SquareChoice(int a, int b)
