@@ -234,11 +234,10 @@ public static class Host
         var scores = Make("ScoreManager").AddComponent<ScoreManager>();
         scores.P1Text = canvas.Player1.AddComponent<TextMesh>();
         scores.P2Text = canvas.Player2.AddComponent<TextMesh>();
-        var pause = Label("PauseMenu", "Paused");
-        canvas.pauseMenu = pause.AddComponent<PauseMenu>();
+        var pause = Label("PauseMenu", "Paused", active: false);
+        canvas.pauseMenu = Make("Pause").AddComponent<PauseMenu>();
         canvas.pauseMenu.PauseMenuUI = pause;
         canvas.pauseMenu.res = Make("Resume", pause).AddComponent<Animator>();
-        pause.SetActive(false);
         Make("ChancesManager").AddComponent<ChancesManager>().Turn = Make("Turn").AddComponent<Text>();
         var gameOver = Make("GameOver").AddComponent<GameOver>();
         gameOver.Gameover = Make("Gameover", active: false);

@@ -163,7 +163,7 @@ public class SetObjects : MonoBehaviour
 				}
 			}
 			
-			if(Input.GetKeyUp ("escape"))
+			if(Input.GetKeyUp ("escape") && !pauseMenu.isActiveAndEnabled)
 			{
 				 pauseMenu.Menu ();
 			}
