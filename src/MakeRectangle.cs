@@ -8,7 +8,7 @@ using System;
 public class MakeRectangle : MonoBehaviour
 {
     public GameObject Box;
-    Transform myTransfrom;
+    Transform myTransform;
     GameObject temp;
     private Boolean Left;
     private Boolean Right;
@@ -17,7 +17,7 @@ public class MakeRectangle : MonoBehaviour
     private Boolean once = true;
     void Start()
     {
-        myTransfrom = GetComponent<Transform>();
+        myTransform = GetComponent<Transform>();
     }
     void Update()
     {

@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 public class MakeSquare : MonoBehaviour
 {
     public GameObject Box;
-    Transform myTransfrom;
+    Transform myTransform;
     GameObject temp;
     private Boolean Left;
     private Boolean Right;
@@ -18,7 +18,7 @@ public class MakeSquare : MonoBehaviour
     private Boolean once = true;
     void Start()
     {
-        myTransfrom = GetComponent<Transform>();
+        myTransform = GetComponent<Transform>();
     }
     void Update()
     {

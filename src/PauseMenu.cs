@@ -43,10 +43,10 @@ public class PauseMenu : MonoBehaviour
 
     void resume()
     {
-        StartCoroutine(REsume());
+        StartCoroutine(ResumeAfterAnimation());
     }
 
-    IEnumerator REsume()
+    IEnumerator ResumeAfterAnimation()
     {
         res.Play("ButtonAnimation");
         yield return new WaitForSeconds(.5f);

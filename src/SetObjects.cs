@@ -317,22 +317,22 @@ public class SetObjects : MonoBehaviour
 	public void RectangleChoice1()
 	{
 		RL1.Play("ButtonAnimation");
-		StartCoroutine(RectanleChoice(4, 3));
+		StartCoroutine(RectangleChoice(4, 3));
 	}
 	
 	public void RectangleChoice2()
 	{
 		RL2.Play("ButtonAnimation");
-		StartCoroutine(RectanleChoice(6, 4));
+		StartCoroutine(RectangleChoice(6, 4));
 	}
 	
 	public void RectangleChoice3()
 	{
 		RL3.Play("ButtonAnimation");
-		StartCoroutine(RectanleChoice(8, 5));
+		StartCoroutine(RectangleChoice(8, 5));
 	}
 	
-	IEnumerator RectanleChoice(int a, int b)
+	IEnumerator RectangleChoice(int a, int b)
 	{
 		yield return new WaitForSeconds(.5f);
 		DotsRectangleSetup.hori = a;
