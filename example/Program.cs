@@ -1,4 +1,4 @@
-// The host's part, and no more: builds the seven scenes in build order with their objects, prefabs and shared
+// The host's part: builds the seven scenes in build order with their objects, prefabs and shared
 // materials, and plays the player's commands read from standard input, one a line, running 0.6 s of frames
 // after each: press METHOD, type 1|2 TEXT, click X Y, key escape, wait SECONDS, show. Art is a blank placeholder.
 using System;

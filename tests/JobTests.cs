@@ -4,7 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Xunit;
 
-// One test a job of jobs.md, played through the example's scenes as a player gives the commands.
+// One test per feature of the game, played through the example's scenes as a player gives the commands.
 public class JobTests
 {
     static readonly StringWriter log = new StringWriter();
